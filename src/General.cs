@@ -318,7 +318,7 @@ public class General : MonoBehaviour
                     Admob.Instance().showBannerRelative(new AdSize(320, 100), AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
 
                     // The lose path checks providers in a different order from the win path.
-                    if (Heyzap.HZInterstitialAd.isAvailable())
+                    if (Heyzap.HZInterstitialAd.IsAvailable())
                     {
                         Heyzap.HZInterstitialAd.Show();
                         Heyzap.HZInterstitialAd.Fetch();
