@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// One test a job of the game, each played through the start program as its commands do.
+/// </summary>
+public class JobTests
+{
+    private static readonly string[] LevelButtons = "One Two Three Four Five Six Seven Eight Nine Ten".Split(' ');
+    private static readonly string[] ControlPanels = { "ButtonControl", "GyroControl", "SteeringControl" };
+    private readonly StringWriter screen = new StringWriter();
+
+    public JobTests()
+    {
+        PlayerPrefs.DeleteAll();
+        Application.quitRequested = false;
+        Console.SetOut(screen);
+    }
+
+    private static void Play(int scene, params string[] commands)
+    {
+        Program.Start(scene);
+        Run(commands);
+    }
+
+    private static void Run(params string[] commands)
+    {
+        foreach (var command in commands)
+            Program.Do(command);
+    }
+
+    private static GameObject O(string name) => Engine.Find(name);
+    private static T C<T>(string name) => O(name).GetComponent<T>();
+    private static bool In(string panel) => C<UITweener>(panel).forward;
+    private static string Timer => C<UILabel>("GamePlayTimerLabel").text;
+    private static float Fill => C<UISprite>("ProgressBar").fillAmount;
+    private int Count(string line) => screen.ToString().Split('\n').Count(l => l.TrimEnd() == line);
+
+    // Menu
+
+    [Fact]
+    public void MenuOpensWithOnlyTheMainPanelStartedAdsAndTheSavedVolume()
+    {
+        Play(0, "wait 0.02");
+        Assert.True(In("MainPanel"));
+        Assert.All(LevelButtons.Concat(new[] { "SettingsPanel", "LevelsPanelOneToTen", "LockWidgetTwoToTen", "QuitPanel" }), p => Assert.False(In(p)));
+        Assert.Equal(0, QualitySettings.GetQualityLevel());
+        Assert.All(new[] { "admob init", "unity init", "heyzap start", "startapp init", "applovin init", "vungle init", "admob banner defaultBanner 320x100 at TOP_CENTER" },
+            line => Assert.Equal(1, Count("ad " + line)));
+        Assert.Equal(0.75f, C<UISlider>("SoundSlider").value);
+
+        PlayerPrefs.SetFloat("VOLUME", 0.3f);
+        Play(0, "wait 0.02");
+        Assert.Equal(0.3f, C<UISlider>("SoundSlider").value);
+    }
+
+}
