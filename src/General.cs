@@ -159,18 +159,18 @@ public class General : MonoBehaviour
     private void Update()
     {
         // Applied every frame, so a scheme chosen through SwitchControl takes effect on the next
-        // frame. Value 3 turns off both the accelerometer and the wheel.
+        // frame. Value 2 (buttons) turns off both the accelerometer and the wheel.
         switch (PlayerPrefs.GetInt("Control"))
         {
-            case 1:
+            case 3:
                 RCC_Settings.Instance.useAccelerometerForSteering = true;
                 RCC_Settings.Instance.useSteeringWheelForSteering = false;
                 break;
-            case 2:
+            case 1:
                 RCC_Settings.Instance.useAccelerometerForSteering = false;
                 RCC_Settings.Instance.useSteeringWheelForSteering = true;
                 break;
-            case 3:
+            case 2:
                 RCC_Settings.Instance.useAccelerometerForSteering = false;
                 RCC_Settings.Instance.useSteeringWheelForSteering = false;
                 break;

@@ -59,4 +59,24 @@ public class JobTests
         Assert.Equal(0.3f, C<UISlider>("SoundSlider").value);
     }
 
+    // Level
+
+    [Fact]
+    public void SwitchControlCyclesThePanelsAndTheVehicleSteersByThePanelShown()
+    {
+        Play(1, "wait 0.02", "click SwitchControl");
+        Assert.False(PlayerPrefs.HasKey("Control"));
+
+        PlayerPrefs.SetInt("Control", 2);
+        Play(1, "wait 0.02");
+        foreach (var (panel, control, accelerometer, wheel) in new[] { ("GyroControl", 3, true, false), ("SteeringControl", 1, false, true), ("ButtonControl", 2, false, false) })
+        {
+            Run("click SwitchControl", "wait 0.02");
+            Assert.Single(ControlPanels, p => O(p).activeSelf);
+            Assert.True(O(panel).activeSelf);
+            Assert.Equal(control, PlayerPrefs.GetInt("Control"));
+            Assert.Equal((accelerometer, wheel), (RCC_Settings.Instance.useAccelerometerForSteering, RCC_Settings.Instance.useSteeringWheelForSteering));
+        }
+    }
+
 }
