@@ -45,8 +45,7 @@ public class LevelSixCollider : MonoBehaviour
             ProgressBar.fillAmount = Timer / 5;
             MainCamera.SetActive(false);
             SecondryCamera.SetActive(true);
-            // The 5 second load and the 2 second completion countdown run side by side, so
-            // completion depends only on 2 seconds spent inside the zone.
+            // The 2 second completion countdown runs only once the 5 second load is done.
             if (Timer >= 5)
             {
                 GetComponent<MeshRenderer>().enabled = false;
@@ -54,15 +53,15 @@ public class LevelSixCollider : MonoBehaviour
                 ProgressBar.enabled = false;
                 LogsLoaded.SetActive(true);
                 LogsToLoad.SetActive(false);
-            }
-            if (Timer2 > 0)
-            {
-                Timer2 -= Time.deltaTime;
-            }
-            if (Timer2 <= 0)
-            {
-                General._GameComplete = true;
+                if (Timer2 > 0)
+                {
+                    Timer2 -= Time.deltaTime;
+                }
+                if (Timer2 <= 0)
+                {
+                    General._GameComplete = true;
 
+                }
             }
         }
         // Progress drains while the tractor is outside the zone and is clamped at 0.

@@ -79,4 +79,17 @@ public class JobTests
         }
     }
 
+    // Zones
+
+    [Fact]
+    public void LevelSixZoneCompletesOnlyAfterTheLogsAreLoaded()
+    {
+        Play(6, "wait 0.02", "enter Zone", "wait 4");
+        Assert.False(General._GameComplete);
+        Assert.False(O("LogsLoaded").activeSelf);
+        Run("wait 4");
+        Assert.True(General._GameComplete);
+        Assert.Equal((true, false), (O("LogsLoaded").activeSelf, O("LogsToLoad").activeSelf));
+    }
+
 }
