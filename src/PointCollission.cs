@@ -27,8 +27,6 @@ public class PointCollission : MonoBehaviour
 			else
 			{
 				PointCollection.ArrowRotationGameObject = null;
-				PointCollection.ArrowRotationGameObject.gameObject.transform.rotation = Quaternion.identity;
-				PointCollection.ArrowRotationGameObject = base.transform.root.GetComponent<PointCollection>().Points[++this.index];
 				base.transform.root.GetComponent<PointCollection>().Points[this.index].SetActive(false);
 			}
 		}

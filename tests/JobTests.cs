@@ -92,4 +92,23 @@ public class JobTests
         Assert.Equal((true, false), (O("LogsLoaded").activeSelf, O("LogsToLoad").activeSelf));
     }
 
+    [Fact]
+    public void RouteShowsEachNextPointTheArrowFacesItAndTheLastPointEndsTheRoute()
+    {
+        Play(1, "wait 0.02");
+        Assert.Equal((true, false), (O("Point1").activeSelf, O("Point2").activeSelf));
+        Assert.Same(O("Point1"), PointCollection.ArrowRotationGameObject);
+        foreach (var (point, next, yaw) in new[] { ("Point1", "Point2", 26.57f), ("Point2", "Point3", 0f) })
+        {
+            Run("enter " + point, "wait 0.02");
+            Assert.Equal((false, true), (O(point).activeSelf, O(next).activeSelf));
+            Assert.Same(O(next), PointCollection.ArrowRotationGameObject);
+            Assert.Equal(yaw, O("Arrow").transform.eulerAngles.y, 1);
+        }
+        Run("enter Point3", "wait 0.02");
+        Assert.DoesNotContain("threw", screen.ToString());
+        Assert.Null(PointCollection.ArrowRotationGameObject);
+        Assert.False(O("Point3").activeSelf);
+    }
+
 }
