@@ -37,6 +37,8 @@ public static class Program
         }
         Time.timeScale = 1f;
         Engine.Load(scene);
+        // The first frame runs before the player's first input.
+        Engine.Frame();
     }
 
     public static void Do(string line)

@@ -46,7 +46,7 @@ public class JobTests
     [Fact]
     public void MenuOpensWithOnlyTheMainPanelStartedAdsAndTheSavedVolume()
     {
-        Play(0, "wait 0.02");
+        Play(0);
         Assert.True(In("MainPanel"));
         Assert.All(LevelButtons.Concat(new[] { "SettingsPanel", "LevelsPanelOneToTen", "LockWidgetTwoToTen", "QuitPanel" }), p => Assert.False(In(p)));
         Assert.Equal(0, QualitySettings.GetQualityLevel());
@@ -55,14 +55,14 @@ public class JobTests
         Assert.Equal(0.75f, C<UISlider>("SoundSlider").value);
 
         PlayerPrefs.SetFloat("VOLUME", 0.3f);
-        Play(0, "wait 0.02");
+        Play(0);
         Assert.Equal(0.3f, C<UISlider>("SoundSlider").value);
     }
 
     [Fact]
     public void SoundSliderSetsAndSavesTheVolume()
     {
-        Play(0, "wait 0.02", "slide 0.4", "wait 0.02");
+        Play(0, "slide 0.4", "wait 0.02");
         Assert.Equal(0.4f, AudioListener.volume);
         Assert.Equal(0.4f, PlayerPrefs.GetFloat("VOLUME"));
     }
@@ -70,7 +70,7 @@ public class JobTests
     [Fact]
     public void SettingsButtonsSetTheQualityAndClose()
     {
-        Play(0, "wait 0.02");
+        Play(0);
         foreach (var (button, level) in new[] { ("LowQualityButon", 1), ("MediumQualityButon", 3), ("HighQualityButon", 5) })
         {
             Run("click SettingsButton");
@@ -86,7 +86,7 @@ public class JobTests
     [Fact]
     public void PlayOpensTheLevelPanelAndEndsTheForcedGyroControlAndBackReturns()
     {
-        Play(0, "wait 0.02");
+        Play(0);
         Assert.Equal(3, PlayerPrefs.GetInt("Control"));
         Run("click PlayButton");
         Assert.All(LevelButtons.Append("LevelsPanelOneToTen"), p => Assert.True(In(p)));
@@ -104,7 +104,7 @@ public class JobTests
     public void LevelButtonsOpenTheLoadingSceneForUnlockedLevelsOnly()
     {
         PlayerPrefs.SetInt("Level02", 1);
-        Play(0, "wait 0.02");
+        Play(0);
         Assert.False(C<UISprite>("LevelLock02").enabled);
         Assert.True(C<UISprite>("LevelLock03").enabled);
         Run("click Level03", "wait 0.02");
@@ -119,7 +119,7 @@ public class JobTests
     [Fact]
     public void ExitDialogClosesOrQuits()
     {
-        Play(0, "wait 0.02", "click ExitButton");
+        Play(0, "click ExitButton");
         Assert.True(In("QuitPanel"));
         Run("click NoButton");
         Assert.False(In("QuitPanel"));
@@ -146,7 +146,7 @@ public class JobTests
     [Fact]
     public void LoadingTriesAnAdAfterOneSecondAndOpensTheChosenLevel()
     {
-        Play(0, "click Level01", "wait 0.02", "wait 0.9");
+        Play(0, "click Level01", "wait 0.9");
         Assert.Equal(11, Application.loadedLevel);
         Run("wait 0.2");
         Assert.Equal(1, Application.loadedLevel);
@@ -161,7 +161,7 @@ public class JobTests
         foreach (var (control, panel) in new[] { (1, "SteeringControl"), (2, "ButtonControl"), (3, "GyroControl") })
         {
             PlayerPrefs.SetInt("Control", control);
-            Play(3, "wait 0.02");
+            Play(3);
             Assert.Single(ControlPanels, p => O(p).activeSelf);
             Assert.True(O(panel).activeSelf);
         }
@@ -192,7 +192,7 @@ public class JobTests
     [Fact]
     public void EnteringTheActiveCheckpointShowsTheNextAndHiddenOnesAreNotReached()
     {
-        Play(1, "wait 0.02", "enter CheckPoint2", "wait 0.02");
+        Play(1, "enter CheckPoint2", "wait 0.02");
         Assert.True(O("CheckPoint1").activeSelf);
         Assert.False(O("CheckPoint2").activeSelf);
         Run("enter CheckPoint1", "wait 0.02");
@@ -203,7 +203,7 @@ public class JobTests
     [Fact]
     public void CompletingStopsTheCountdownShowsTheWinPanelWithOneAdAndUnlocksTheNextLevel()
     {
-        Play(1, "wait 0.02", "click CloseObjectiveButton", "enter Zone", "wait 7.2");
+        Play(1, "click CloseObjectiveButton", "enter Zone", "wait 7.2");
         Assert.True(General._GameComplete);
         var timer = Timer;
         Run("wait 0.5");
@@ -215,14 +215,14 @@ public class JobTests
         Assert.Equal(1, PlayerPrefs.GetInt("Level02"));
         Assert.Equal(1, Count("ad applovin show interstitial"));
 
-        Play(9, "wait 0.02", "enter Zone", "wait 8.5");
+        Play(9, "enter Zone", "wait 8.5");
         Assert.Equal(1, PlayerPrefs.GetInt("Level10"));
     }
 
     [Fact]
     public void HittingThePigKillsItAndLosesWithOneAd()
     {
-        Play(1, "wait 0.02", "hit Pig");
+        Play(1, "hit Pig");
         Assert.Equal("death", C<Animation>("Pig").clip);
         Assert.False(C<CapsuleCollider>("Pig").enabled);
         Run("wait 0.9");
@@ -235,7 +235,7 @@ public class JobTests
     [Fact]
     public void PauseFreezesTimeUntilContinue()
     {
-        Play(1, "wait 0.02", "click CloseObjectiveButton", "click PauseButton", "wait 2");
+        Play(1, "click CloseObjectiveButton", "click PauseButton", "wait 2");
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal("Timer 1 : 59", Timer);
         Assert.True(In("PausePanel"));
@@ -249,7 +249,7 @@ public class JobTests
     [Fact]
     public void BackKeyFreezesTimeAndOpensTheQuitPanel()
     {
-        Play(1, "wait 0.02", "key Escape");
+        Play(1, "key Escape");
         Assert.Equal(0f, Time.timeScale);
         Assert.True(In("QuitPanel"));
         Run("click NoButton");
@@ -262,7 +262,7 @@ public class JobTests
     [Fact]
     public void RestartReloadsNextOpensTheNextSceneAndHomeGoesToTheMenu()
     {
-        Play(2, "wait 0.02", "enter CheckPoint1", "wait 0.02", "click RestartButton", "wait 0.04");
+        Play(2, "enter CheckPoint1", "wait 0.02", "click RestartButton", "wait 0.02");
         Assert.Equal(2, Application.loadedLevel);
         Assert.True(O("CheckPoint1").activeSelf);
         Run("click NextLevelButton", "wait 0.02");
@@ -276,7 +276,7 @@ public class JobTests
     [Fact]
     public void SwitchCameraSwapsTheCameras()
     {
-        Play(1, "wait 0.02", "click SwitchCamera");
+        Play(1, "click SwitchCamera");
         Assert.Equal((false, true), (O("MainCamera").activeSelf, O("SecondryCamera").activeSelf));
         Run("click SwitchCamera");
         Assert.Equal((true, false), (O("MainCamera").activeSelf, O("SecondryCamera").activeSelf));
@@ -285,11 +285,11 @@ public class JobTests
     [Fact]
     public void SwitchControlCyclesThePanelsAndTheVehicleSteersByThePanelShown()
     {
-        Play(1, "wait 0.02", "click SwitchControl");
+        Play(1, "click SwitchControl");
         Assert.False(PlayerPrefs.HasKey("Control"));
 
         PlayerPrefs.SetInt("Control", 2);
-        Play(1, "wait 0.02");
+        Play(1);
         foreach (var (panel, control, accelerometer, wheel) in new[] { ("GyroControl", 3, true, false), ("SteeringControl", 1, false, true), ("ButtonControl", 2, false, false) })
         {
             Run("click SwitchControl", "wait 0.02");
@@ -305,7 +305,7 @@ public class JobTests
     [Fact]
     public void TrolleyZoneAttachesTheTrolleyWithTheMainCameraBackDuringTheWait()
     {
-        Play(1, "wait 0.02", "enter Zone", "wait 1");
+        Play(1, "enter Zone", "wait 1");
         Assert.Equal((false, true), (O("MainCamera").activeSelf, O("SecondryCamera").activeSelf));
         Assert.Equal(0.2f, Fill, 2);
         Run("wait 4.1");
@@ -319,7 +319,7 @@ public class JobTests
     [Fact]
     public void FinalZoneUnloadsTheLogsAndCompletesWithItsColliderOff()
     {
-        Play(2, "wait 0.02", "enter Zone", "wait 5.1");
+        Play(2, "enter Zone", "wait 5.1");
         Assert.Equal((true, false), (O("LogsUnLoaded").activeSelf, O("LogsLoaded").activeSelf));
         Assert.False(C<BoxCollider>("Zone").enabled);
         Run("leave Zone", "wait 2");
@@ -329,7 +329,7 @@ public class JobTests
     [Fact]
     public void LevelSixZoneCompletesOnlyAfterTheLogsAreLoaded()
     {
-        Play(6, "wait 0.02", "enter Zone", "wait 4");
+        Play(6, "enter Zone", "wait 4");
         Assert.False(General._GameComplete);
         Assert.False(O("LogsLoaded").activeSelf);
         Run("wait 4");
@@ -342,7 +342,7 @@ public class JobTests
     {
         foreach (var body in new[] { "", " Trailer" })
         {
-            Play(3, "wait 0.02", "enter Zone" + body, "wait 7.2");
+            Play(3, "enter Zone" + body, "wait 7.2");
             Assert.Equal((true, false), (O("BagsLoaded").activeSelf, O("BagsToLoad").activeSelf));
             Assert.True(General._GameComplete);
         }
@@ -351,7 +351,7 @@ public class JobTests
     [Fact]
     public void SandBagUnloadZoneCountsOnlyTheTractor()
     {
-        Play(4, "wait 0.02", "enter Zone Trailer", "wait 1");
+        Play(4, "enter Zone Trailer", "wait 1");
         Assert.Equal(0f, Fill, 2);
         Run("leave Zone Trailer", "enter Zone", "wait 7.2");
         Assert.Equal((true, false), (O("BagsUnLoaded").activeSelf, O("BagsToUnLoad").activeSelf));
@@ -361,7 +361,7 @@ public class JobTests
     [Fact]
     public void DeliveryZoneLoadsOnlyAtLowSpeedAndLeavingDrainsTheBar()
     {
-        Play(5, "wait 0.02", "speed 10", "enter Zone", "wait 1");
+        Play(5, "speed 10", "enter Zone", "wait 1");
         Assert.Equal(0f, Fill, 2);
         Run("speed 0", "wait 2");
         Assert.Equal(0.4f, Fill, 1);
@@ -375,7 +375,7 @@ public class JobTests
     [Fact]
     public void HintShowsForTwoSecondsThenTurnsItsTriggerOff()
     {
-        Play(1, "wait 0.02", "enter Hint", "wait 1");
+        Play(1, "enter Hint", "wait 1");
         Assert.True(In("InstructionPanel"));
         Assert.Equal("Attach Your Tractor With Point In Reverse", C<UILabel>("InstructionText").text);
         Run("wait 1.1");
@@ -386,7 +386,7 @@ public class JobTests
     [Fact]
     public void RouteShowsEachNextPointTheArrowFacesItAndTheLastPointEndsTheRoute()
     {
-        Play(1, "wait 0.02");
+        Play(1);
         Assert.Equal((true, false), (O("Point1").activeSelf, O("Point2").activeSelf));
         Assert.Same(O("Point1"), PointCollection.ArrowRotationGameObject);
         foreach (var (point, next, yaw) in new[] { ("Point1", "Point2", 26.57f), ("Point2", "Point3", 0f) })
@@ -407,7 +407,7 @@ public class JobTests
     [Fact]
     public void MainCameraFollowsBehindTheTractorAndPinchZoomsWithinItsLimits()
     {
-        Play(1, "wait 0.02", "drive 0 0 0 90", "wait 5");
+        Play(1, "drive 0 0 0 90", "wait 5");
         var position = O("MainCamera").transform.position;
         Assert.Equal((-10f, 5f, 0f), ((float)Math.Round(position.x, 1), (float)Math.Round(position.y, 1), (float)Math.Round(position.z, 1)));
         Run("pinch -300");
@@ -419,7 +419,7 @@ public class JobTests
     [Fact]
     public void SmallScriptsOrbitFollowCopyAndSpin()
     {
-        Play(1, "wait 0.02", "click SwitchCamera", "wait 1");
+        Play(1, "click SwitchCamera", "wait 1");
         var orbit = O("SecondryCamera").transform.position;
         Assert.Equal((-2.07f, 3f, -7.73f), ((float)Math.Round(orbit.x, 2), (float)Math.Round(orbit.y, 2), (float)Math.Round(orbit.z, 2)));
         var spin = O("CheckPoint1").transform.eulerAngles.y;
@@ -428,7 +428,7 @@ public class JobTests
         Assert.Equal(90f, O("Tyre").transform.eulerAngles.y, 1);
         Assert.Equal((spin + 5) % 360, O("CheckPoint1").transform.eulerAngles.y, 1);
 
-        Play(0, "wait 0.02", "wait 0.02");
+        Play(0, "wait 0.02");
         Assert.Equal(2f, O("LockWidgetTwoToTen").transform.eulerAngles.z, 1);
     }
 
@@ -448,14 +448,14 @@ public class JobTests
     public void SavedLockHidesItsOverlay()
     {
         PlayerPrefs.SetInt("Lock3", 1);
-        Play(0, "wait 0.02");
+        Play(0);
         Assert.Equal((true, false), (O("Lock2").activeSelf, O("Lock3").activeSelf));
     }
 
     [Fact]
     public void SavedLevelShowsThatGroupAloneAtFullVolume()
     {
-        Play(1, "wait 0.02");
+        Play(1);
         Assert.All(new[] { "Lev1", "Lev2", "Lev3", "Lev4", "Lev5" }, g => Assert.True(O(g).activeSelf));
         PlayerPrefs.SetInt("Level", 4);
         AudioListener.volume = 0.5f;
