@@ -32,7 +32,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => objects.FirstOrDefault(o => o.name == name);
 
-        public static void Print(string line)
+        internal static void Print(string line)
         {
             if (!building)
                 Console.WriteLine(line);
@@ -226,7 +226,7 @@ namespace UnityEngine
     /// <summary>Kept in a plain key=value text file, which a user may edit by hand.</summary>
     public static class PlayerPrefs
     {
-        public static string path = "PlayerPrefs.txt";
+        private const string path = "PlayerPrefs.txt";
         private static Dictionary<string, string> keys;
 
         private static Dictionary<string, string> Keys

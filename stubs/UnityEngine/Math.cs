@@ -42,7 +42,7 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) =>
             new Quaternion(N.Quaternion.CreateFromYawPitchRoll(Mathf.Radians(y), Mathf.Radians(x), Mathf.Radians(z)));
 
-        public static Quaternion AngleAxis(float angle, Vector3 axis) =>
+        internal static Quaternion AngleAxis(float angle, Vector3 axis) =>
             new Quaternion(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.Numerics), Mathf.Radians(angle)));
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(a.q * b.q);
