@@ -32,11 +32,7 @@ namespace UnityEngine
 
         public static GameObject Find(string name) => objects.FirstOrDefault(o => o.name == name);
 
-        internal static void Print(string line)
-        {
-            if (!building)
-                Console.WriteLine(line);
-        }
+        internal static void Print(string line) => Console.WriteLine(line);
 
         /// <summary>
         /// A state that changed from one line to another. It is shown when the frame ends, and only
@@ -69,7 +65,6 @@ namespace UnityEngine
         /// </summary>
         public static void Load(int index)
         {
-            Flush();
             objects.Clear();
             shown.Clear();
             invokes.Clear();
