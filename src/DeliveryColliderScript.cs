@@ -98,8 +98,7 @@ public class DeliveryColliderScript : MonoBehaviour
 
 	private void OnTriggerExit(Collider Tractor)
 	{
-		// The zone is left only when the exit speed is above 5. A slow exit keeps _isLoad true.
-		if (Tractor.gameObject.tag == "Player" && !(PlayerVehicle.GetComponent<RCC_CarControllerV3>().speed <= 5f))
+		if (Tractor.gameObject.tag == "Player")
 		{
 			_isLoad = false;
 		}

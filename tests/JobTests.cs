@@ -365,7 +365,7 @@ public class JobTests
         Assert.Equal(0f, Fill, 2);
         Run("speed 0", "wait 2");
         Assert.Equal(0.4f, Fill, 1);
-        Run("speed 20", "leave Zone", "wait 1");
+        Run("speed 4", "leave Zone", "wait 1");
         Assert.Equal(0.2f, Fill, 1);
         Run("speed 0", "enter Zone", "wait 7");
         Assert.Equal((true, false), (O("ThingsUnloaded").activeSelf, O("ThingsLoaded").activeSelf));
