@@ -89,6 +89,8 @@ public class LevelSixCollider : MonoBehaviour
         if (Tractor.gameObject.tag == "Player")
         {
             _isLoad = false;
+            MainCamera.SetActive(true);
+            SecondryCamera.SetActive(false);
         }
     }
 }

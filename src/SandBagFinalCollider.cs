@@ -78,9 +78,13 @@ public class SandBagFinalCollider : MonoBehaviour {
 	{
 		if (Tractor.gameObject.tag == "Trailer") {
 			_isLoad = false;
+			MainCamera.SetActive(true);
+			SecondryCamera.SetActive (false);
 		}
 		if (Tractor.gameObject.tag == "Player") {
 			_isLoad = false;
+			MainCamera.SetActive(true);
+			SecondryCamera.SetActive (false);
 		}
 	}
 

@@ -75,6 +75,8 @@ public class SandBagUnloadFinalScript : MonoBehaviour {
 	{
 		if (Tractor.gameObject.tag == "Player") {
 			_isLoad = false;
+			MainCamera.SetActive(true);
+			SecondryCamera.SetActive (false);
 		}
 	}
 

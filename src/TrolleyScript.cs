@@ -76,6 +76,8 @@ public class TrolleyScript : MonoBehaviour {
 	{
 		if (Tractor.gameObject.tag == "Player") {
 			_isAttach = false;
+			MainCamera.SetActive(true);
+			SecondryCamera.SetActive (false);
 		}
 	}
 

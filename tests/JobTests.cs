@@ -324,6 +324,13 @@ public class JobTests
         Assert.False(C<BoxCollider>("Zone").enabled);
         Run("leave Zone", "wait 2");
         Assert.True(General._GameComplete);
+
+        // Leaving before the load is done brings the main camera back, in this zone and the others.
+        foreach (var level in new[] { 1, 2, 3, 4, 6 })
+        {
+            Play(level, "enter Zone", "wait 1", "leave Zone");
+            Assert.Equal((true, false), (O("MainCamera").activeSelf, O("SecondryCamera").activeSelf));
+        }
     }
 
     [Fact]
