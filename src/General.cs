@@ -228,7 +228,6 @@ public class General : MonoBehaviour
             if (GameCompleteTimer <= 0)
             {
                 this.MainGamePlayPanel.PlayReverse();
-                Admob.Instance().removeBanner("defaultBanner");
 
                 this.GameCompletePanel.PlayForward();
                 this.GameCompleteTopPanel.PlayForward();
@@ -240,6 +239,7 @@ public class General : MonoBehaviour
                 // once.
                 if (!AdBool)
                 {
+                    Admob.Instance().removeBanner("defaultBanner");
                     Admob.Instance().showBannerRelative(new AdSize(320, 100), AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
 
                     if(Vungle.isAdvertAvailable("YOUR_VUNGLE_PLACEMENT_ID"))
@@ -307,7 +307,6 @@ public class General : MonoBehaviour
             if (GameOverTimer <= 0)
             {
                 this.MainGamePlayPanel.PlayReverse();
-                Admob.Instance().removeBanner("defaultBanner");
 
                 this.GameOverPanel.PlayForward();
                 this.GameOverTopPanel.PlayForward();
@@ -315,6 +314,7 @@ public class General : MonoBehaviour
                 this.GameOverBottomPanel2.PlayForward();
                 if (!AdBool)
                 {
+                    Admob.Instance().removeBanner("defaultBanner");
                     Admob.Instance().showBannerRelative(new AdSize(320, 100), AdPosition.MIDDLE_LEFT, 0, "defaultBanner");
 
                     // The lose path checks providers in a different order from the win path.

@@ -40,6 +40,7 @@ public class JobTests
     private static string Timer => C<UILabel>("GamePlayTimerLabel").text;
     private static float Fill => C<UISprite>("ProgressBar").fillAmount;
     private int Count(string line) => screen.ToString().Split('\n').Count(l => l.TrimEnd() == line);
+    private string LastBanner => screen.ToString().Split('\n').Last(l => l.Contains("banner defaultBanner")).TrimEnd();
 
     // Menu
 
@@ -214,6 +215,7 @@ public class JobTests
         Assert.False(In("MainGamePlayPanel"));
         Assert.Equal(1, PlayerPrefs.GetInt("Level02"));
         Assert.Equal(1, Count("ad applovin show interstitial"));
+        Assert.EndsWith("at MIDDLE_LEFT", LastBanner);
 
         Play(9, "enter Zone", "wait 8.5");
         Assert.Equal(1, PlayerPrefs.GetInt("Level10"));
@@ -230,6 +232,7 @@ public class JobTests
         Run("wait 1");
         Assert.True(In("GameOverPanel"));
         Assert.Equal(1, Count("ad startapp show"));
+        Assert.EndsWith("at MIDDLE_LEFT", LastBanner);
     }
 
     [Fact]
