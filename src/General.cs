@@ -421,7 +421,6 @@ public class General : MonoBehaviour
         {
             Admob.Instance().showInterstitial();
             Admob.Instance().loadInterstitial();
-            AdBool = true;
         }
 
         else if (Advertisement.IsReady())
