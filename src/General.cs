@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using admob;
 using UnityEngine;
 using UnityEngine.Advertisements;
