@@ -18,9 +18,6 @@ public class ArrowRotation : MonoBehaviour
 		if (PointCollection.ArrowRotationGameObject != null)
 		{
 			base.transform.LookAt(PointCollection.ArrowRotationGameObject.transform);
-			Vector3 vector = base.transform.position;
-			vector.x = 0f;
-			vector.y = 0f;
 		}
 	}
 }
