@@ -17,7 +17,7 @@ public class ArrowRotation : MonoBehaviour
 		// A null target means no point is active, and the arrow keeps its last rotation.
 		if (PointCollection.ArrowRotationGameObject != null)
 		{
-			base.transform.LookAt(PointCollection.ArrowRotationGameObject.transform);
+			transform.LookAt(PointCollection.ArrowRotationGameObject.transform);
 		}
 	}
 }

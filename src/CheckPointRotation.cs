@@ -11,6 +11,6 @@ public class CheckPointRotation : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Rotate(0f, 5f, 0f);
+		transform.Rotate(0f, 5f, 0f);
 	}
 }

@@ -11,6 +11,6 @@ public class LockRotation : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Rotate(0f, 0f, 1f);
+		transform.Rotate(0f, 0f, 1f);
 	}
 }

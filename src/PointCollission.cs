@@ -15,19 +15,19 @@ public class PointCollission : MonoBehaviour
 			this.index = PointCollection.Index;
 			// The root's Points array is the route. Only a point before the last one can advance,
 			// so Index stays at most Length - 1.
-			if (this.index < base.transform.root.GetComponent<PointCollection>().Points.Length - 1)
+			if (this.index < transform.root.GetComponent<PointCollection>().Points.Length - 1)
 			{
-				base.transform.root.GetComponent<PointCollection>().Points[this.index].SetActive(false);
+				transform.root.GetComponent<PointCollection>().Points[this.index].SetActive(false);
 				// The pre-increment hides point i and shows point i+1. For example, Index 2 hides
 				// Points[2], shows Points[3], and then stores 3.
-				base.transform.root.GetComponent<PointCollection>().Points[++this.index].SetActive(true);
-				PointCollection.ArrowRotationGameObject = base.transform.root.GetComponent<PointCollection>().Points[this.index];
+				transform.root.GetComponent<PointCollection>().Points[++this.index].SetActive(true);
+				PointCollection.ArrowRotationGameObject = transform.root.GetComponent<PointCollection>().Points[this.index];
 				PointCollection.Index = this.index;
 			}
 			else
 			{
 				PointCollection.ArrowRotationGameObject = null;
-				base.transform.root.GetComponent<PointCollection>().Points[this.index].SetActive(false);
+				transform.root.GetComponent<PointCollection>().Points[this.index].SetActive(false);
 			}
 		}
 	}

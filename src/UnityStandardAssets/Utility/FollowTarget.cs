@@ -18,7 +18,7 @@ namespace UnityStandardAssets.Utility
 		/// </summary>
 		private void LateUpdate()
 		{
-			base.transform.position = target.position + offset;
+			transform.position = target.position + offset;
 		}
 	}
 }
