@@ -112,26 +112,26 @@ public class General : MonoBehaviour
 
         // Objective text is picked by scene name "1" to "10". Other scenes keep the label's
         // default text.
-        if ((Application.loadedLevelName) == "1")
-            ObjectiveText.text = ("Take Your Tractor to attach The Trolley, Follow the Path with the help of these CheckPoints.");
-        if ((Application.loadedLevelName) == "2")
-            ObjectiveText.text = ("Now take the Logs to Carpenter so He Can Cut the Logs Into Small Pieces");
-        if ((Application.loadedLevelName) == "3")
-            ObjectiveText.text = ("wheat is Needed, Load the sacks of wheat and take them to Harvester");
-        if ((Application.loadedLevelName) == "4")
-            ObjectiveText.text = ("Take the wheat to the Harvester and Unload.");
-        if ((Application.loadedLevelName) == "5")
-            ObjectiveText.text = ("Reach to Destination to Drop Gas Drums In Time.");
-        if ((Application.loadedLevelName) == "6")
-            ObjectiveText.text = ("Go to Carpenter and Pick Wood which he Cut into Little Pieces.");
-        if ((Application.loadedLevelName) == "7")
-            ObjectiveText.text = ("Take these Woods to Farm.");
-        if ((Application.loadedLevelName) == "8")
-            ObjectiveText.text = ("Take more Wood to The Carpenter");
-        if ((Application.loadedLevelName) == "9")
-            ObjectiveText.text = ("Drop Machinery To The Saw Machine Point");
-        if ((Application.loadedLevelName) == "10")
-            ObjectiveText.text = ("Load Tractor and Take This to Drop Point.");
+        if (Application.loadedLevelName == "1")
+            ObjectiveText.text = "Take Your Tractor to attach The Trolley, Follow the Path with the help of these CheckPoints.";
+        if (Application.loadedLevelName == "2")
+            ObjectiveText.text = "Now take the Logs to Carpenter so He Can Cut the Logs Into Small Pieces";
+        if (Application.loadedLevelName == "3")
+            ObjectiveText.text = "wheat is Needed, Load the sacks of wheat and take them to Harvester";
+        if (Application.loadedLevelName == "4")
+            ObjectiveText.text = "Take the wheat to the Harvester and Unload.";
+        if (Application.loadedLevelName == "5")
+            ObjectiveText.text = "Reach to Destination to Drop Gas Drums In Time.";
+        if (Application.loadedLevelName == "6")
+            ObjectiveText.text = "Go to Carpenter and Pick Wood which he Cut into Little Pieces.";
+        if (Application.loadedLevelName == "7")
+            ObjectiveText.text = "Take these Woods to Farm.";
+        if (Application.loadedLevelName == "8")
+            ObjectiveText.text = "Take more Wood to The Carpenter";
+        if (Application.loadedLevelName == "9")
+            ObjectiveText.text = "Drop Machinery To The Saw Machine Point";
+        if (Application.loadedLevelName == "10")
+            ObjectiveText.text = "Load Tractor and Take This to Drop Point.";
         // Shows the on-screen controls for the saved scheme. With no saved value (0), all three
         // keep their scene state.
         if (PlayerPrefs.GetInt("Control") == 1)
@@ -274,23 +274,23 @@ public class General : MonoBehaviour
                 }
                 // Completing level n unlocks level n+1 through the key "Level0(n+1)", and level 9
                 // sets "Level10". These keys are written every frame while the win panel is up.
-                if ((Application.loadedLevelName) == "1")
+                if (Application.loadedLevelName == "1")
                     PlayerPrefs.SetInt("Level02", 1);
-                if ((Application.loadedLevelName) == "2")
+                if (Application.loadedLevelName == "2")
                     PlayerPrefs.SetInt("Level03", 1);
-                if ((Application.loadedLevelName) == "3")
+                if (Application.loadedLevelName == "3")
                     PlayerPrefs.SetInt("Level04", 1);
-                if ((Application.loadedLevelName) == "4")
+                if (Application.loadedLevelName == "4")
                     PlayerPrefs.SetInt("Level05", 1);
-                if ((Application.loadedLevelName) == "5")
+                if (Application.loadedLevelName == "5")
                     PlayerPrefs.SetInt("Level06", 1);
-                if ((Application.loadedLevelName) == "6")
+                if (Application.loadedLevelName == "6")
                     PlayerPrefs.SetInt("Level07", 1);
-                if ((Application.loadedLevelName) == "7")
+                if (Application.loadedLevelName == "7")
                     PlayerPrefs.SetInt("Level08", 1);
-                if ((Application.loadedLevelName) == "8")
+                if (Application.loadedLevelName == "8")
                     PlayerPrefs.SetInt("Level09", 1);
-                if ((Application.loadedLevelName) == "9")
+                if (Application.loadedLevelName == "9")
                     PlayerPrefs.SetInt("Level10", 1);
             }
         }

@@ -31,7 +31,7 @@ public class InstructionsPanel : MonoBehaviour
             {
                 Timer -= Time.deltaTime;
                 InstructionPanel.PlayForward();
-                InstructionText.text = ("Attach Your Tractor With Point In Reverse");
+                InstructionText.text = "Attach Your Tractor With Point In Reverse";
             }
             if (Timer < 0)
             {
